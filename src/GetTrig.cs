@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class GetTrig : MonoBehaviour
+{
+
+    private GameManage GM;
+    private AudioSource AS;
+    // Use this for initialization
+    void Start()
+    {
+        GM = GameObject.Find("Main").GetComponent<GameManage>();
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        print(other.transform.name);
+        if (other.transform.name == "R_Palm")
+        {
+            Button A01 = transform.GetComponent<Button>();
+            if (A01 != null)
+
+            {
+                print("dddddd");
+                A01.onClick.Invoke();
+                GM.isplay = true;
+                GM.play();
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

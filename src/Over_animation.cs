@@ -1,0 +1,26 @@
+/*
+ * While isplay is true, jitters the object each frame to a random point within 10 units of its
+ * starting local position.
+ */
+using UnityEngine;
+
+public class Over_animation : MonoBehaviour {
+    public bool isplay;
+    Vector3 Base; Vector2 rand;
+    // Use this for initialization
+    void Start () {
+        isplay = false;
+        Base = transform.localPosition;
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if (isplay) {
+            rand = Random.insideUnitCircle * 10;
+
+            transform.localPosition = Base+new Vector3(rand.x,rand.y,0);
+
+        }
+    }
+}
