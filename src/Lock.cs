@@ -26,6 +26,7 @@ public class Lock : MonoBehaviour
         print(DMNow.ToString("yyyy-MM-dd"));
         PhoneInfo = SystemInfo.deviceUniqueIdentifier;
         Name = SystemInfo.deviceName;
+        StartCoroutine(WWW_1());
     }
 
     IEnumerator WWW_1()
