@@ -198,7 +198,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.gyro.attitude *= Quaternion.Euler(Input.gyro.rotationRate * (dt * Mathf.Rad2Deg));
             Triggers();
-            var live = Live<MonoBehaviour>().ToList();
+            var live = Live<MonoBehaviour>();
             foreach (var b in live.Where(b => !started.Contains(b))) Send(b, "Awake");
             foreach (var b in live.Where(b => started.Add(b)))
                 if (Send(b, "Start") is IEnumerator start) StartCoroutine(b, start);
@@ -225,7 +225,7 @@ namespace UnityEngine
             if (nextScene != null) LoadNow();
         }
 
-        internal static IEnumerable<T> Live<T>() =>
+        internal static List<T> Live<T>() =>
             objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 
         static object Send(Component target, string method, params object[] args)
@@ -270,7 +270,7 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            var colliders = Live<Collider>().ToList();
+            var colliders = Live<Collider>();
             var now = new HashSet<(Collider, Collider)>();
             foreach (var a in colliders)
                 foreach (var b in colliders.Where(b => b != a && (a.isTrigger || b.isTrigger) && a.Overlaps(b)))
