@@ -31,7 +31,7 @@ public class DataManager : MonoBehaviour
 		{
 			string[] I = RandomList.Split ('#');
 			mList = new List<string> ();
-			for (int q = 1; q < I.Length; q++) {
+			for (int q = 0; q < I.Length; q++) {
 				mList.Add(I [q]);
 			}
 		}

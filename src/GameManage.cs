@@ -271,7 +271,7 @@ public class GameManage : MonoBehaviour
             {
 
                 Base = Time.time - time0 - time1;
-                ShowText.text = ((120 - Base) / 60-0.5f).ToString("00") + ":" + ((120 - Base) % 60).ToString("00");
+                ShowText.text = ((int)((120 - Base) / 60)).ToString("00") + ":" + ((int)((120 - Base) % 60)).ToString("00");
                 if (Time.time - time0 - time1 > 109)
                 {
                     if(!AudioTag && !OverAudio.isPlaying)

@@ -183,8 +183,7 @@ public class LoadingLevel : MonoBehaviour
         }
         else
         {
-            // A reply of 100 characters or fewer saves nothing and schedules no retry, so the
-            // scene stays held.
+            // A reply of 100 characters or fewer saves nothing and retries like a network failure.
             if (Getlist.downloadHandler.text.Length>100 )
             {
                 WWW.UnEscapeURL(Getlist.downloadHandler.text);
@@ -199,6 +198,11 @@ public class LoadingLevel : MonoBehaviour
                 PlayerPrefs.SetInt("Files", GG);
 
                 mAsync.allowSceneActivation = true;
+            }
+            else
+            {
+                Invoke("loop", 3f);
+                ShowText.text = ">>网络障碍，即将重新连接>>>";
             }
         }
     }

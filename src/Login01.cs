@@ -192,11 +192,11 @@ public class Login01 : MonoBehaviour {
         WWWForm form = new WWWForm();   //提交数据表单
         form.AddField("paw", "PAW_PLACEHOLDER");
         form.AddField("ID", FF);
+        form.AddField("AllTag", AllTag);
         form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
-        form.AddField("NowTag", NowTag);
+        form.AddField("onceBest", onceBest);
+        form.AddField("pass", pass);
+        form.AddField("passBest", passBest);
         string url = "http://server.example/Projects/Class/lajifenlei/GetAll.php";
         WWW Get = new WWW(url, form);         //连接服务器
         yield return Get;

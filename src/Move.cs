@@ -76,7 +76,7 @@ public class Move : MonoBehaviour
         }
         else//回到初始位置 
         {
-            transform.localPosition = Vector3.Lerp(transform.localPosition, BasePos.parent.localPosition, 0.1f);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, Vector3.zero, 0.1f);
         }
 
         if (transform.parent == null && isMove == false)

@@ -37,6 +37,20 @@ public class RoundTests
     }
 
     [Fact]
+    public void The_item_rests_on_its_spawn_point_and_goes_once_it_loses_it()
+    {
+        Game.Reset();
+        Game.Round();
+        var spawn = Game.Find<Play_Base>("Spawn").transform;
+        spawn.localPosition = new Vector3(1, 0, 0);
+        Game.Do("wait 7.5");
+        Assert.True(Vector3.Distance(spawn.position, Item().transform.position) < 0.01f);
+        Item().transform.parent = null;
+        Game.Do("wait 0.1");
+        Assert.Null(GameObject.Find("Item"));
+    }
+
+    [Fact]
     public void Pause_stops_the_timer_reset_reloads_and_quit_closes_the_banner()
     {
         var log = Game.Reset();
