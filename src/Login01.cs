@@ -98,12 +98,12 @@ public class Login01 : MonoBehaviour {
         string url = "http://server.example/Projects/Class/lajifenlei/Login01.php";
         WWW GetID = new WWW(url, form);         //连接服务器
         yield return GetID;
-        // A transport error invokes repaly after 5 seconds, which restarts this coroutine, so
+        // A transport error invokes replay after 5 seconds, which restarts this coroutine, so
         // registration keeps retrying.
         if (!string.IsNullOrEmpty(GetID.error))
         {
             print("第一次联网失败");
-            Invoke("repaly", 5);
+            Invoke("replay", 5);
         }
         else
         {
@@ -124,7 +124,7 @@ public class Login01 : MonoBehaviour {
             catch
             {
                 print("第一次联网失败ID数据解析失败");
-                Invoke("repaly", 5);
+                Invoke("replay", 5);
             }
         }
     }
@@ -132,7 +132,7 @@ public class Login01 : MonoBehaviour {
     /// <summary>
     /// Invoked by name from One01's failure paths; each call starts a fresh registration attempt.
     /// </summary>
-    void repaly()
+    void replay()
     {
         print("第一次联网失败,尝试重连");
         StartCoroutine(One01());
@@ -216,14 +216,14 @@ public class Login01 : MonoBehaviour {
     /// </summary>
     IEnumerator UpdateTime()
     {
-        int TimssTag = PlayerPrefs.GetInt("AllTime", 0);
-        TimssTag = TimssTag + 30;
-        PlayerPrefs.SetInt("AllTime", TimssTag);
+        int AllTime = PlayerPrefs.GetInt("AllTime", 0);
+        AllTime = AllTime + 30;
+        PlayerPrefs.SetInt("AllTime", AllTime);
 
         WWWForm form01 = new WWWForm();   //提交数据表单
         form01.AddField("paw", "PAW_PLACEHOLDER");
         form01.AddField("ID", FF);
-        form01.AddField("TimeTag", TimssTag);
+        form01.AddField("TimeTag", AllTime);
 
         string url1 = "http://server.example/Projects/Class/lajifenlei/UpdateTime.php";
         WWW Get = new WWW(url1, form01);         //连接服务器

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public class NameTag : MonoBehaviour {
 
-    Vector3 HgihPos;
+    Vector3 HighPos;
     Vector3 LowPos;
     public float H;
     public float L;
@@ -21,8 +21,8 @@ public class NameTag : MonoBehaviour {
     void Start () {
         Tshow.text = " ";
         isDown = true;
-        HgihPos = transform.localPosition;
-        HgihPos.y = H;
+        HighPos = transform.localPosition;
+        HighPos.y = H;
 
         LowPos = transform.localPosition;
         L = LowPos.y;
@@ -50,7 +50,7 @@ public class NameTag : MonoBehaviour {
         }
         else
         {
-            transform.localPosition = Vector3.Lerp(transform.localPosition, HgihPos, 0.1f);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, HighPos, 0.1f);
         }
     }
 }

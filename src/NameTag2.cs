@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class NameTag2 : MonoBehaviour {
 
-    Vector3 HgihPos;
+    Vector3 HighPos;
     Vector3 LowPos;
     public float H;
     public float L;
@@ -20,8 +20,8 @@ public class NameTag2 : MonoBehaviour {
     // Use this for initialization
     void Start () {
         isDown = true;
-        HgihPos = transform.localPosition;
-        HgihPos.x = H;
+        HighPos = transform.localPosition;
+        HighPos.x = H;
 
         LowPos = transform.localPosition;
         L = LowPos.x;
@@ -50,7 +50,7 @@ public class NameTag2 : MonoBehaviour {
         }
         else
         {
-            transform.localPosition = Vector3.Lerp(transform.localPosition, HgihPos, 0.04f);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, HighPos, 0.04f);
         }
     }
 }
