@@ -48,8 +48,7 @@ public class DataManager : MonoBehaviour
 			}
 			PlayerPrefs.SetString (Levelname + "List", RandomList);
 		}
-		int A = 0;
-		A = Random.Range (1, mList.Count-1);
+		int A = Random.Range (1, mList.Count-1);
 		print (A);
 		int C =int.Parse( mList[A]);
 		print (C);

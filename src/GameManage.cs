@@ -112,7 +112,6 @@ public class GameManage : MonoBehaviour
     {
         AddTag.isOpen = true;
         AS02.Stop();
-        int ER01 = Random.Range(1, 3);
         AS02.clip = AC01[Random.Range(1, 3)];
         AS02.Play();
         PB.nextAdd();

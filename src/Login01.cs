@@ -42,10 +42,10 @@ public class Login01 : MonoBehaviour {
     // Use this for initialization
     void Start () {
         //机器码
-        PhoneInfo = System.Convert.ToString(SystemInfo.deviceUniqueIdentifier);
+        PhoneInfo = SystemInfo.deviceUniqueIdentifier;
         print(PhoneInfo);//获取机器码
                          //手机名称
-        Name = System.Convert.ToString(SystemInfo.deviceModel);
+        Name = SystemInfo.deviceModel;
         print(SystemInfo.deviceModel);//手机型号
         // Escaped so the model name can be sent as a form value without breaking on spaces or
         // symbols.
@@ -258,7 +258,7 @@ public class Login01 : MonoBehaviour {
                 // Expected reply is passBest#AllTag#onceBest; for example, "12#340#95" sets
                 // passBest 12, AllTag 340 and onceBest 95. A short reply or a non-number throws
                 // into the catch, leaving any values parsed before it already saved.
-                string[] AA = Get.text.Split(char.Parse("#"));
+                string[] AA = Get.text.Split('#');
                 //闯关榜
                 passBest = int.Parse(AA[0]);
                 PlayerPrefs.SetInt("passBest", passBest);
