@@ -81,9 +81,9 @@ public class GameManage : MonoBehaviour
             errorUI[j].gameObject.SetActive(false);
         }
     }
-    public void ShowNameTag(string AA)
+    public void ShowNameTag(string itemName)
     {
-        NameT.UPUP(AA);
+        NameT.UPUP(itemName);
     }
 
     public void GoDownNameTag()
@@ -117,15 +117,15 @@ public class GameManage : MonoBehaviour
         PB.nextAdd();
     }
 
-    public IEnumerator ShowErrorUI(int AAA)
+    public IEnumerator ShowErrorUI(int itemTag)
     {
-        if (AAA < 5)
+        if (itemTag < 5)
         {
-            errorUI[AAA - 1].gameObject.SetActive(true);
-            Animator LL = errorUI[AAA - 1].GetComponent<Animator>();
-            if (LL != null)
+            errorUI[itemTag - 1].gameObject.SetActive(true);
+            Animator animator = errorUI[itemTag - 1].GetComponent<Animator>();
+            if (animator != null)
             {
-                LL.Play("Touch01");
+                animator.Play("Touch01");
             }
         }
         else
@@ -147,15 +147,15 @@ public class GameManage : MonoBehaviour
         PB.nextAdd();
      }
 
-    public void play2(int AA, Transform BB)
+    public void play2(int itemTag, Transform wave)
     {
         firstUI.gameObject.SetActive(false);
         AS03.Play();
         PB.UpName();
-        switch (BB.transform.parent.name)
+        switch (wave.transform.parent.name)
         {
             case "BA":
-                if (AA == 1)
+                if (itemTag == 1)
                 {
                     tag0();
                     zhengque();
@@ -169,11 +169,11 @@ public class GameManage : MonoBehaviour
                     AS02.Play();
                     Bad++;
                     cuowu();
-                    StartCoroutine(ShowErrorUI(AA));
+                    StartCoroutine(ShowErrorUI(itemTag));
                 }
                 break;
             case "BB":
-                if (AA == 2)
+                if (itemTag == 2)
                 {
                     tag0();
                     zhengque();
@@ -187,11 +187,11 @@ public class GameManage : MonoBehaviour
                     AS02.Play();
                     Bad++;
                     cuowu();
-                    StartCoroutine(ShowErrorUI(AA));
+                    StartCoroutine(ShowErrorUI(itemTag));
                 }
                 break;
             case "BC":
-                if (AA == 3)
+                if (itemTag == 3)
                 {
                     tag0();
                     zhengque();
@@ -205,11 +205,11 @@ public class GameManage : MonoBehaviour
                     AS02.Play();
                     Bad++;
                     cuowu();
-                    StartCoroutine(ShowErrorUI(AA));
+                    StartCoroutine(ShowErrorUI(itemTag));
                 }
                 break;
             case "BD":
-                if (AA == 4)
+                if (itemTag == 4)
                 {
                     tag0();
                     zhengque();
@@ -223,7 +223,7 @@ public class GameManage : MonoBehaviour
                     AS02.Play();
                     Bad++;
                     cuowu();
-                    StartCoroutine(ShowErrorUI(AA));
+                    StartCoroutine(ShowErrorUI(itemTag));
                 }
                 break;
         }
@@ -236,21 +236,21 @@ public class GameManage : MonoBehaviour
 
     public void reset()
     {
-        Scene sss = SceneManager.GetActiveScene();
-        print(sss.name);
-        SceneManager.LoadScene(sss.name);
+        Scene scene = SceneManager.GetActiveScene();
+        print(scene.name);
+        SceneManager.LoadScene(scene.name);
     }
 
     public void quit()
     {
         SceneManager.LoadScene("Base");
-        GameObject BB = GameObject.Find("ADS");
-        if(BB != null)
+        GameObject ads = GameObject.Find("ADS");
+        if(ads != null)
         {
-            AdsManager CC = BB.GetComponent<AdsManager>();
-            if (CC != null)
+            AdsManager adsManager = ads.GetComponent<AdsManager>();
+            if (adsManager != null)
             {
-                CC.CloseBannerAd();
+                adsManager.CloseBannerAd();
             }else
             {
                 print("Dontadmob");
@@ -326,8 +326,8 @@ public class GameManage : MonoBehaviour
 		System.GC.Collect ();
 	}
 
-    public void PlayTag(bool AA)
+    public void PlayTag(bool paused)
     {
-        pause = AA;
+        pause = paused;
     }
 }

@@ -88,21 +88,21 @@ public class Move : MonoBehaviour
     void Play01()
     {
         //波浪效果
-        Transform All = BB.parent.GetChild(1);
-        Animation AA = All.transform.GetComponent<Animation>();
-        if (AA != null && One == false)
+        Transform wave = BB.parent.GetChild(1);
+        Animation waveAnimation = wave.transform.GetComponent<Animation>();
+        if (waveAnimation != null && One == false)
         {
             One = true;
-            AA.Play("BBanimation");
+            waveAnimation.Play("BBanimation");
 
-            GM.play2(this.Tag, All.transform);
+            GM.play2(this.Tag, wave.transform);
 
             Destroy(transform.gameObject, 1f);
             //重播下面的东西
-            Animator BB = All.transform.parent.GetComponent<Animator>();
-            if (BB != null)
+            Animator animator = wave.transform.parent.GetComponent<Animator>();
+            if (animator != null)
             {
-                BB.Rebind();
+                animator.Rebind();
             }
         }
     }

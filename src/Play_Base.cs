@@ -115,20 +115,20 @@ public class Play_Base : MonoBehaviour {
 			
 			TagA = DataM.getRandomTag ();
 			yield return TagA;
-			GameObject A = Resources.Load ("Prafab/1") as GameObject;
-			dd = Instantiate (A);
-			Move B = dd.GetComponent<Move> ();
-			B.List = TagA;
+			GameObject prefab = Resources.Load ("Prafab/1") as GameObject;
+			dd = Instantiate (prefab);
+			Move move = dd.GetComponent<Move> ();
+			move.List = TagA;
 			// namelist01 needs at least three entries, and entry 2 must parse as an integer or
 			// int.Parse throws.
-			B.Tag = int.Parse (DataM.namelist01 [2]);
-			B.Name = DataM.namelist01 [1];
+			move.Tag = int.Parse (DataM.namelist01 [2]);
+			move.Name = DataM.namelist01 [1];
 			Test = dd.transform;
-			NameBase = B.Name;
+			NameBase = move.Name;
 			// With a fourth entry the text joins that entry and the bin's city name, so tag 2
 			// gives namelist01[3] + BaseCityB. Tags outside 1–4 keep the previous text.
 			if (DataM.namelist01.Length > 3) {
-				switch (B.Tag) {
+				switch (move.Tag) {
 				case 1:
 					zhishidianBase = DataM.namelist01 [3] + BaseCityA;
 					break;
@@ -143,7 +143,7 @@ public class Play_Base : MonoBehaviour {
 					break;
 				}
 			} else {
-				switch (B.Tag) {
+				switch (move.Tag) {
 				case 1:
 					zhishidianBase =BaseCityA+":即易腐垃圾，是指食材废料、剩菜剩饭、过期食品、瓜皮果核、花卉绿植、中药药渣等易腐的生物质生活废弃物";
 					break;
@@ -162,7 +162,7 @@ public class Play_Base : MonoBehaviour {
 				}
 			}
 			dd.transform.parent = transform;
-			B.BasePos = transform;
+			move.BasePos = transform;
 			dd.transform.position = transform.position;
 			dd.transform.rotation = transform.rotation;
 			dd.transform.localScale = Vector3.one;
@@ -185,13 +185,13 @@ public class Play_Base : MonoBehaviour {
 		
 		if (transform.childCount != 0 && dd != null && hitTag!= null ) {
 			if (hitTag.name [0] == 'B') {
-				Move B = dd.transform.GetComponent<Move> ();
-				if (B != null) {
+				Move move = dd.transform.GetComponent<Move> ();
+				if (move != null) {
 					dd.transform.parent = null;
 					// The tapped bin needs at least one child, because its first child becomes the
 					// item's target.
-					B.BB = hitTag.GetChild (0);
-					B.isMove = true;
+					move.BB = hitTag.GetChild (0);
+					move.isMove = true;
 					dd = null;
 				}
 			}
