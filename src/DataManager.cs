@@ -12,8 +12,8 @@ public class DataManager : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		string  DD = WWW.UnEscapeURL(PlayerPrefs.GetString("BaseList", ""));
-		namelist = DD.Split ('#');
+		string  baseList = WWW.UnEscapeURL(PlayerPrefs.GetString("BaseList", ""));
+		namelist = baseList.Split ('#');
 		namelist01 = namelist [0].Split ('/');
 		RandomList = PlayerPrefs.GetString(Levelname + "List", "");
 
@@ -29,10 +29,10 @@ public class DataManager : MonoBehaviour
 		}
 		else
 		{
-			string[] I = RandomList.Split ('#');
+			string[] saved = RandomList.Split ('#');
 			mList = new List<string> ();
-			for (int q = 0; q < I.Length; q++) {
-				mList.Add(I [q]);
+			for (int q = 0; q < saved.Length; q++) {
+				mList.Add(saved [q]);
 			}
 		}
 	}
@@ -48,15 +48,15 @@ public class DataManager : MonoBehaviour
 			}
 			PlayerPrefs.SetString (Levelname + "List", RandomList);
 		}
-		int A = Random.Range (1, mList.Count-1);
-		print (A);
-		int C =int.Parse( mList[A]);
-		print (C);
-		mList.RemoveAt (A);
+		int index = Random.Range (1, mList.Count-1);
+		print (index);
+		int item =int.Parse( mList[index]);
+		print (item);
+		mList.RemoveAt (index);
 		Invoke ("save", 1);
-		namelist01 = namelist [C-1].Split ('/');
+		namelist01 = namelist [item-1].Split ('/');
 		Name = namelist01 [1];
-		return C;
+		return item;
 	}
 
 	void save()
@@ -64,20 +64,20 @@ public class DataManager : MonoBehaviour
 		Savelist (Getlist (mList));
 	}
 
-	public void Savelist(string AA)
+	public void Savelist(string list)
 	{
-		PlayerPrefs.SetString (Levelname + "List" , AA);
-		RandomList = AA;
+		PlayerPrefs.SetString (Levelname + "List" , list);
+		RandomList = list;
 	}
 
-	string Getlist (List<string> DD)
+	string Getlist (List<string> list)
 	{
-		string EE = "";
-		for (int i = 0; i < DD.Count; i++) {
-			if (DD [i] != "")
-				EE = EE + DD [i] + "#";
+		string text = "";
+		for (int i = 0; i < list.Count; i++) {
+			if (list [i] != "")
+				text = text + list [i] + "#";
 		}
-		return EE;
+		return text;
 	}
 
 

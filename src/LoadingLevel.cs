@@ -36,7 +36,7 @@ public class LoadingLevel : MonoBehaviour
     public Image BaseImage;
     private Material imagesMat; float MatTag;
     public string[] Shanghailist;
-    int GG;
+    int version;
     IEnumerator Start()
     {
         {
@@ -135,10 +135,10 @@ public class LoadingLevel : MonoBehaviour
                 print(Getlist.downloadHandler.text);
                 // The reply must be a bare integer version; for example, 3 against a stored 0
                 // means the list is fetched.
-                GG= int.Parse(Getlist.downloadHandler.text);
+                version= int.Parse(Getlist.downloadHandler.text);
 
-                int FFF = PlayerPrefs.GetInt("Files", 0);
-                if (GG > FFF)
+                int files = PlayerPrefs.GetInt("Files", 0);
+                if (version > files)
                 {
                     //检测到有更新
                     print("NewNewNew");
@@ -195,7 +195,7 @@ public class LoadingLevel : MonoBehaviour
 
                 // The version is recorded only after the list is saved and the confirmation pause
                 // has passed.
-                PlayerPrefs.SetInt("Files", GG);
+                PlayerPrefs.SetInt("Files", version);
 
                 mAsync.allowSceneActivation = true;
             }

@@ -4,7 +4,7 @@
  * key. If it is 0, the local score keys are zeroed and One01 runs: it posts the device details and
  * stores any non-zero integer reply as the ID. Any other value runs Get00, which splits a
  * '#'-separated reply into fields and PlayerPrefs. The upload coroutines all identify the device
- * by FF, and the two level uploads also stamp the current time.
+ * by ID, and the two level uploads also stamp the current time.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ public class Login01 : MonoBehaviour {
     /// Device ID cached from the "ID" PlayerPrefs key, where 0 means not yet registered; every
     /// request sends it as the "ID" field.
     /// </summary>
-    int FF;
+    int ID;
     /// <summary>
     /// Time of the latest level upload, formatted yyyy/MM/dd HH:mm:ss. It is written to the
     /// "LastTime" key only when that upload succeeds.
@@ -54,8 +54,8 @@ public class Login01 : MonoBehaviour {
 
 
         // 0 is the default for a missing key, so a fresh install takes the registration branch.
-        FF = PlayerPrefs.GetInt("ID", 0);
-        if (FF == 0)
+        ID = PlayerPrefs.GetInt("ID", 0);
+        if (ID == 0)
         {
             PlayerPrefs.SetInt("AllTag", 0);
             PlayerPrefs.SetInt("NowTag", 0);
@@ -80,7 +80,7 @@ public class Login01 : MonoBehaviour {
             StartCoroutine(Get00());
         }
 
-        print(FF);
+        print(ID);
     }
 
     // 第一次连网
@@ -93,7 +93,7 @@ public class Login01 : MonoBehaviour {
         form.AddField("Tag", count);
         form.AddField("DeviceName", Name);
         form.AddField("Info0", Info0);
-        form.AddField("ID", FF);
+        form.AddField("ID", ID);
 
         string url = "http://server.example/Projects/Class/lajifenlei/Login01.php";
         WWW GetID = new WWW(url, form);         //连接服务器
@@ -111,13 +111,13 @@ public class Login01 : MonoBehaviour {
             {
                 print(GetID.text);
                 // The reply must be a bare integer; anything else throws and takes the same
-                // 5-second retry. A reply of 0 parses without error but stores nothing, so FF
+                // 5-second retry. A reply of 0 parses without error but stores nothing, so ID
                 // stays 0 and no retry is scheduled.
                 int op = int.Parse(GetID.text);
                 if (op != 0)
                 {
                     PlayerPrefs.SetInt("ID", op);
-                    FF = op;
+                    ID = op;
                     print(op);
                 }
             }
@@ -138,14 +138,14 @@ public class Login01 : MonoBehaviour {
         StartCoroutine(One01());
     }
     //连接档位
-    IEnumerator Update_LevelTag(int Tag, string AA)
+    IEnumerator Update_LevelTag(int Tag, string levelTag)
     {
         LastTime = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
         WWWForm form = new WWWForm();   //提交数据表单
         form.AddField("paw", "PAW_PLACEHOLDER");
         form.AddField("Tag", Tag);
-        form.AddField("LevelTag", AA);
-        form.AddField("ID", FF);
+        form.AddField("LevelTag", levelTag);
+        form.AddField("ID", ID);
         form.AddField("time", LastTime);
         string url = "http://server.example/Projects/Class/lajifenlei/Update_list.php";
         WWW LevelTag01 = new WWW(url, form);    //连接服务器
@@ -162,14 +162,14 @@ public class Login01 : MonoBehaviour {
         }
     }
     //连接通过次数
-    IEnumerator Update_LevelNumb(int Tag, string AA)
+    IEnumerator Update_LevelNumb(int Tag, string levelTag)
     {
         LastTime = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
         WWWForm form = new WWWForm();   //提交数据表单
         form.AddField("paw", "PAW_PLACEHOLDER");
         form.AddField("Tag", Tag);
-        form.AddField("LevelTag", AA);
-        form.AddField("ID", FF);
+        form.AddField("LevelTag", levelTag);
+        form.AddField("ID", ID);
         form.AddField("time", LastTime);
         string url = "http://server.example/Projects/Class/lajifenlei/Update_Numb.php";
         WWW LevelNumb01 = new WWW(url, form);    //连接服务器
@@ -191,7 +191,7 @@ public class Login01 : MonoBehaviour {
     {
         WWWForm form = new WWWForm();   //提交数据表单
         form.AddField("paw", "PAW_PLACEHOLDER");
-        form.AddField("ID", FF);
+        form.AddField("ID", ID);
         form.AddField("AllTag", AllTag);
         form.AddField("NowTag", NowTag);
         form.AddField("onceBest", onceBest);
@@ -222,7 +222,7 @@ public class Login01 : MonoBehaviour {
 
         WWWForm form01 = new WWWForm();   //提交数据表单
         form01.AddField("paw", "PAW_PLACEHOLDER");
-        form01.AddField("ID", FF);
+        form01.AddField("ID", ID);
         form01.AddField("TimeTag", AllTime);
 
         string url1 = "http://server.example/Projects/Class/lajifenlei/UpdateTime.php";
@@ -238,7 +238,7 @@ public class Login01 : MonoBehaviour {
     {
         WWWForm form01 = new WWWForm();   //提交数据表单
         form01.AddField("paw", "PAW_PLACEHOLDER");
-        form01.AddField("ID", FF);
+        form01.AddField("ID", ID);
 
         string url1 = "http://server.example/Projects/Class/lajifenlei/GetAll.php";
 
@@ -258,15 +258,15 @@ public class Login01 : MonoBehaviour {
                 // Expected reply is passBest#AllTag#onceBest; for example, "12#340#95" sets
                 // passBest 12, AllTag 340 and onceBest 95. A short reply or a non-number throws
                 // into the catch, leaving any values parsed before it already saved.
-                string[] AA = Get.text.Split('#');
+                string[] fields = Get.text.Split('#');
                 //闯关榜
-                passBest = int.Parse(AA[0]);
+                passBest = int.Parse(fields[0]);
                 PlayerPrefs.SetInt("passBest", passBest);
                 //排行榜总榜
-                AllTag = int.Parse(AA[1]);
+                AllTag = int.Parse(fields[1]);
                 PlayerPrefs.SetInt("AllTag", AllTag);
                 //单次榜
-                onceBest = int.Parse(AA[2]);
+                onceBest = int.Parse(fields[2]);
                 PlayerPrefs.SetInt("onceBest", onceBest);
             }
             catch
