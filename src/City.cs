@@ -32,49 +32,49 @@ public class City : MonoBehaviour
 
         for (int i = 0; i < Base.childCount; i++)
         {
-            Transform as02 = Base.GetChild(i);
-            Button de01 = as02.GetComponent<Button>();
-            as02.gameObject.name = i.ToString("00");
-            Buttonlist[i] = de01;
-            de01.onClick.AddListener(() =>
+            Transform child = Base.GetChild(i);
+            Button button = child.GetComponent<Button>();
+            child.gameObject.name = i.ToString("00");
+            Buttonlist[i] = button;
+            button.onClick.AddListener(() =>
            {
-               OnClick01(de01);
+               OnClick01(button);
            });
         }
         LoopScalecolor(city01);
         print("City01" + city01);
     }
 
-    public void OnClick01(Button AA)
+    public void OnClick01(Button button)
     {
-        Debug.Log(AA.transform.name);
-        TouchDown(AA.name);
+        Debug.Log(button.transform.name);
+        TouchDown(button.name);
     }
 
-    public void LoopScalecolor(int AA)
+    public void LoopScalecolor(int city)
     {
         for (int i = 0; i < Buttonlist.Length; i++)
         {
             if (Buttonlist[i] != null)
                 Buttonlist[i].image.color = new Color32(150, 150, 150, 255);
         }
-        Buttonlist[AA - 1].image.color = new Color32(255, 255, 255, 255);
+        Buttonlist[city - 1].image.color = new Color32(255, 255, 255, 255);
 
 
     }
 
-    public void TouchDown(string BBAA)
+    public void TouchDown(string buttonName)
     {
 
-        int AA = int.Parse(BBAA);
-        print(AA);
+        int index = int.Parse(buttonName);
+        print(index);
         for (int i = 0; i < Buttonlist.Length; i++)
         {
             if (Buttonlist[i] != null)
                 Buttonlist[i].image.color = new Color32(150, 150, 150, 255);
         }
-        Buttonlist[AA].image.color = new Color32(255, 255, 255, 255);
-        PlayerPrefs.SetInt("CITY", AA + 1);
+        Buttonlist[index].image.color = new Color32(255, 255, 255, 255);
+        PlayerPrefs.SetInt("CITY", index + 1);
 
     }
 

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class GetCity : MonoBehaviour
 {
     public string Name;
-    private int AA;
+    private int city;
 
     // Use this for initialization
     void Start()
@@ -13,8 +13,8 @@ public class GetCity : MonoBehaviour
     }
     private void changeCity()
     {
-        AA = PlayerPrefs.GetInt("CITY", 0);
-        switch (AA)
+        city = PlayerPrefs.GetInt("CITY", 0);
+        switch (city)
         {
             case 1:
                 Name = "上海市";

@@ -18,12 +18,12 @@ public class GetTrig : MonoBehaviour
         print(other.transform.name);
         if (other.transform.name == "R_Palm")
         {
-            Button A01 = transform.GetComponent<Button>();
-            if (A01 != null)
+            Button button = transform.GetComponent<Button>();
+            if (button != null)
 
             {
                 print("dddddd");
-                A01.onClick.Invoke();
+                button.onClick.Invoke();
                 GM.isplay = true;
                 GM.play();
             }

@@ -5,7 +5,7 @@
 using UnityEngine;
 
 public class LoopScale : MonoBehaviour {
-    private float AA;
+    private float pulse;
     public float Scale;
     void Start () {
 		
@@ -13,8 +13,8 @@ public class LoopScale : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        AA = Mathf.PingPong(Time.time * 2, 1);
-        transform.localScale=Vector3.one*(Scale* (0.8f+0.2f*AA));
+        pulse = Mathf.PingPong(Time.time * 2, 1);
+        transform.localScale=Vector3.one*(Scale* (0.8f+0.2f*pulse));
         
     }
 }

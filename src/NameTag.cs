@@ -29,10 +29,10 @@ public class NameTag : MonoBehaviour {
 
     }
 
-    public void UPUP(string AA)
+    public void UPUP(string text)
     {
         isDown = false;
-        Tshow.text = AA;
+        Tshow.text = text;
     }
 
     public void DownDown()

@@ -15,8 +15,8 @@ public class NextLevel : MonoBehaviour {
 		
 	}
 
-    public void Next(string AA)
+    public void Next(string sceneName)
     {
-        SceneManager.LoadScene(AA);
+        SceneManager.LoadScene(sceneName);
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class ScaleMesh : MonoBehaviour {
 	public float Scale;
-	float AA;
+	float pulse;
 	// Use this for initialization
 	void Start () {
 		
@@ -14,7 +14,7 @@ public class ScaleMesh : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		AA = Mathf.PingPong (Time.time*3 ,1);
-		transform.localScale =   Vector3.one + (Vector3.up* ((Scale+0.03f) * AA));
+		pulse = Mathf.PingPong (Time.time*3 ,1);
+		transform.localScale =   Vector3.one + (Vector3.up* ((Scale+0.03f) * pulse));
 	}
 }

@@ -13,7 +13,7 @@ public class Setting : MonoBehaviour {
 	public UnityEngine.UI.Image Audio;
 	public Sprite audioOpen, audioStop;
 
-	int FFF;
+	int audioSetting;
 
 	public AudioSource AS01;
 	public Slider Sli01;
@@ -22,17 +22,16 @@ public class Setting : MonoBehaviour {
 	void Start () {
 		// If no ADS object exists, AS01 keeps its inspector value and the slider and icon are not
 		// restored.
-		GameObject BB = GameObject.Find ("ADS");
-		if (BB != null){
-			AS01 = BB.GetComponent<AudioSource> ();
-			float A = PlayerPrefs.GetFloat ("AudioMax", 1);
-			AS01.volume = A;
-			Sli01.value = A;
-			FFF = 0;
-			FFF = PlayerPrefs.GetInt ("AudioOpen", 0);
+		GameObject ads = GameObject.Find ("ADS");
+		if (ads != null){
+			AS01 = ads.GetComponent<AudioSource> ();
+			float volume = PlayerPrefs.GetFloat ("AudioMax", 1);
+			AS01.volume = volume;
+			Sli01.value = volume;
+			audioSetting = PlayerPrefs.GetInt ("AudioOpen", 0);
 			// An AudioOpen value of 0 means music on, so a fresh install starts with music
 			// playing.
-			if (FFF == 0) {
+			if (audioSetting == 0) {
 				Audio.sprite = audioOpen;
 				if (!AS01.isPlaying) {
 					AS01.Play ();
@@ -43,9 +42,9 @@ public class Setting : MonoBehaviour {
 			}
 		}
 
-		BB = GameObject.Find ("ADS");
-		if(BB != null){
-			AdmobT = BB.GetComponent<AdsManager>();
+		ads = GameObject.Find ("ADS");
+		if(ads != null){
+			AdmobT = ads.GetComponent<AdsManager>();
 
 			if (AdmobT != null) {
 				AdmobT.showBannerAd ();
@@ -62,8 +61,8 @@ public class Setting : MonoBehaviour {
 		PlayerPrefs.SetFloat ("AudioMax", Sli01.value);
 	}
 	public void ChangAudio(){
-		FFF = PlayerPrefs.GetInt ("AudioOpen", 0);
-		if (FFF == 0) {
+		audioSetting = PlayerPrefs.GetInt ("AudioOpen", 0);
+		if (audioSetting == 0) {
 			PlayerPrefs.SetInt ("AudioOpen", 1);
 			Audio.sprite = audioStop;
 			AS01.Stop ();

@@ -15,12 +15,12 @@ public class ShowKey : MonoBehaviour {
 	}
 
 	void loopShow() {
-		int A = PlayerPrefs.GetInt ("Key0", 0);
-		print ("Key" + A);
+		int keys = PlayerPrefs.GetInt ("Key0", 0);
+		print ("Key" + keys);
 
 		// For example, Key0 = 2 shows Child[0] and Child[1] and hides the other two. Values below
 		// 0 or above 4 match no case and leave the current display as it is.
-		switch (A) {
+		switch (keys) {
 		case 0:
 			Child [0].gameObject.SetActive (false);
 			Child [1].gameObject.SetActive (false);
